@@ -24,8 +24,7 @@ namespace Dorderia.Library.Common.Tools
                     // A new serializer with default settings is built on every call, so no
                     // converters or settings carry over between calls.
                     var jsonSerializer = new Newtonsoft.Json.JsonSerializer();
-                    var data = jsonSerializer.Deserialize<T>(jreader);
-                    return data;
+                    return jsonSerializer.Deserialize<T>(jreader);
                 }
             }
         }
@@ -41,8 +40,7 @@ namespace Dorderia.Library.Common.Tools
                 using (var jreader = new JsonTextReader(sr))
                 {
                     var jsonSerializer = new Newtonsoft.Json.JsonSerializer();
-                    var data = jsonSerializer.Deserialize(jreader, type);
-                    return data;
+                    return jsonSerializer.Deserialize(jreader, type);
                 }
             }
         }
